@@ -132,11 +132,17 @@ namespace UnityEngine.UI
             {
                 AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
                 // 将方法直接放到主线程上去执行
-                androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity").Call("runOnUiThread", new AndroidJavaRunnable(() =>
+                using (AndroidJavaObject activity = androidJavaClass.GetStatic<AndroidJavaObject>("currentActivity"))
                 {
-
-                    androidJavaClass.CallStatic("showToast", arg);
-                }));
+                    activity.Call("runOnUiThread", new AndroidJavaRunnable(() =>
+                    {
+                        // Released here, once the UI thread has used it.
+                        using (androidJavaClass)
+                        {
+                            androidJavaClass.CallStatic("showToast", arg);
+                        }
+                    }));
+                }
             }
             catch (Exception e)
             {
